@@ -31,11 +31,24 @@ public class EnvironmentSelectionScreen : MonoBehaviour {
 
 		camera = GameObject.Find("Main Camera").camera;
 
-		// Only the environments are found here; wagon1 to wagon5, engine1, engine2 and the up and
-		// down buttons are never assigned in this class.
+		// The lists are found by name, the up and down buttons by the tags that the click code
+		// reads.
 		env1 = GameObject.Find("desert");
 		env2 = GameObject.Find("city");
 		env3 = GameObject.Find("jungle");
+		wagon1 = GameObject.Find("wagon1");
+		wagon2 = GameObject.Find("wagon2");
+		wagon3 = GameObject.Find("wagon3");
+		wagon4 = GameObject.Find("wagon4");
+		wagon5 = GameObject.Find("wagon5");
+		engine1 = GameObject.Find("engine1");
+		engine2 = GameObject.Find("engine2");
+		up1 = GameObject.FindGameObjectWithTag("up");
+		down1 = GameObject.FindGameObjectWithTag("down");
+		up2 = GameObject.FindGameObjectWithTag("up1");
+		down2 = GameObject.FindGameObjectWithTag("down1");
+		up3 = GameObject.FindGameObjectWithTag("up2");
+		down3 = GameObject.FindGameObjectWithTag("down2");
 		isEngine1 = true;
 		isEngine2 = false;
 		isWagon1 = true;isWagon2 = false;isWagon3 = false;isWagon4 = false;isWagon5 = false;
