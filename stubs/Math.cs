@@ -66,7 +66,7 @@ namespace UnityEngine
 			Degrees(Math.Atan2(2.0 * (w * y + x * z), 1 - 2.0 * (x * x + y * y))),
 			Degrees(Math.Atan2(2.0 * (w * z + x * y), 1 - 2.0 * (x * x + z * z))));
 
-		static float Degrees(double radians) => (float)(radians * 180 / Math.PI);
+		internal static float Degrees(double radians) => (float)(radians * 180 / Math.PI);
 	}
 
 	public static class Random

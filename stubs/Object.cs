@@ -192,10 +192,8 @@ namespace UnityEngine
 		public void LookAt(Transform target)
 		{
 			Vector3 d = target.position - position;
-			eulerAngles = new Vector3(-Degrees(Math.Atan2(d.y, Math.Sqrt(d.x * d.x + d.z * d.z))), Degrees(Math.Atan2(d.x, d.z)), 0);
+			eulerAngles = new Vector3(-Quaternion.Degrees(Math.Atan2(d.y, Math.Sqrt(d.x * d.x + d.z * d.z))), Quaternion.Degrees(Math.Atan2(d.x, d.z)), 0);
 		}
-
-		static float Degrees(double radians) => (float)(radians * 180 / Math.PI);
 
 		static float Wrap(float angle) => (angle % 360 + 360) % 360;
 	}
