@@ -172,10 +172,11 @@ namespace UnityEngine
 			set => localPosition = parentTransform == null ? value : value - parentTransform.position;
 		}
 
-		// Each angle is kept in 0..360.
+		// Each angle is kept in 0..360. As in Unity, x reads only as 0..90 or 270..360: a turn past
+		// vertical reads as 180 - x, with y and z turned half round.
 		public Vector3 eulerAngles
 		{
-			get => angles;
+			get => angles.x > 90 && angles.x < 270 ? new Vector3(Wrap(180 - angles.x), Wrap(angles.y + 180), Wrap(angles.z + 180)) : angles;
 			set => angles = new Vector3(Wrap(value.x), Wrap(value.y), Wrap(value.z));
 		}
 

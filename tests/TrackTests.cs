@@ -133,7 +133,7 @@ public class TrackTests : Game
 		Frames(240);
 		Assert.Equal(358, Find("Gate1").transform.eulerAngles.x);
 		Frames(120);
-		Assert.InRange(Find("Gate1").transform.eulerAngles.x, 269, 270);
+		Assert.InRange(Find("Gate1").transform.eulerAngles.x, 270, 271);
 		Assert.True(green.enabled && !red.enabled);
 		Frames(640);
 		Assert.Equal(358, Find("Gate2").transform.eulerAngles.x);

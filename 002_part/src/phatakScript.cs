@@ -348,13 +348,14 @@ public class phatakScript : MonoBehaviour {
 			GameObject[] phataks = GameObject.FindGameObjectsWithTag ("phatak");
 			foreach (GameObject p in phataks) {
 				// The turn is 0.9 degrees per frame, not per second, so swing speed follows frame
-				// rate. A 90 degree swing from 360 to 270 takes 100 frames.
-				if (p.transform.eulerAngles.x > 270) {
+				// rate. Turned past vertical, x reads as 180 - x, never below 270, so the swing
+				// stops at its last step above 270: from 358, 97 frames to 270.7.
+				if (p.transform.eulerAngles.x - .9f > 270) {
 					p.transform.Rotate (new Vector3 (-.9f, 0, 0));//phatak
 				}	
-				// Each gate is checked on its own, so every gate reaching 270 in the same pass
+				// Each gate is checked on its own, so every gate reaching that step in the same pass
 				// calls off() and starts its own closephatak.
-				if (p.transform.eulerAngles.x <= 270) {
+				if (p.transform.eulerAngles.x - .9f <= 270) {
 					isphatakopen = false;
 					off ();
 					StartCoroutine (closephatak ());
