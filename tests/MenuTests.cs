@@ -15,6 +15,8 @@ public class MenuTests : Game
 		Click("next");
 		Frames(60);
 		Click("next");
+		Frames(20);
+		Click("back");
 		Frames(60);
 		Assert.Equal(0, At("W3").x);
 		Assert.Equal(10, At("W2").x);
@@ -99,6 +101,8 @@ public class MenuTests : Game
 		Click("up");
 		Frames(40);
 		Click("up");
+		Frames(10);
+		Click("down");
 		Frames(40);
 		Assert.Equal(3, PlayerPrefs.GetInt("Environment"));
 		Assert.Equal(-0.84f, At("jungle").y);
@@ -119,6 +123,8 @@ public class MenuTests : Game
 		for (int i = 0; i < 4; i++)
 		{
 			Click("up2");
+			Frames(10);
+			Click("down2");
 			Frames(40);
 		}
 		Assert.Equal(5, PlayerPrefs.GetInt("Wagon"));

@@ -479,12 +479,13 @@ public class EnvironmentSelectionScreen : MonoBehaviour {
 			if(hit)
 			{
 				// Tags pair with the lists: "up" and "down" move environments, "up1" and "down1"
-				// engines, "up2" and "down2" wagons.
-				if(hit.collider.tag == "up")
+				// engines, "up2" and "down2" wagons. An arrow is taken only while its list is not
+				// sliding the other way, since both would move the shown item.
+				if(hit.collider.tag == "up" && !isDown1)
 				{
 					isUp1 = true;
 				}
-				else if(hit.collider.tag == "down")
+				else if(hit.collider.tag == "down" && !isUp1)
 				{
 					isDown1 = true;
 				}
@@ -496,11 +497,11 @@ public class EnvironmentSelectionScreen : MonoBehaviour {
 				{
 					isDown2 = true;
 				}
-				else if(hit.collider.tag == "up2")
+				else if(hit.collider.tag == "up2" && !isDown3)
 				{
 					isUp3 = true;
 				}
-				else if(hit.collider.tag == "down2")
+				else if(hit.collider.tag == "down2" && !isUp3)
 				{
 					isDown3 = true;
 				}

@@ -48,7 +48,7 @@ public class WagonSelection : MonoBehaviour {
 
 	void Update () {
 		if (Input.GetKeyDown (KeyCode.Escape) && Application.platform == RuntimePlatform.Android) {
-			Application.LoadLevel("WagonSelection");
+			Application.LoadLevel("EnvironmentSelection");
 		}
 
 		// Next moves the shown wagon and the one after it right together until the shown one
@@ -163,9 +163,11 @@ public class WagonSelection : MonoBehaviour {
 			// With a zero direction, the ray hits only colliders under the click point.
 			RaycastHit2D hit = Physics2D.Raycast(camera.ScreenToWorldPoint(Input.mousePosition),Vector2.zero);
 			if(hit){
-				if(hit.collider.tag == "nextBtn"){
+				// A press is taken only while the other way is not sliding, since both would move
+				// the shown wagon.
+				if(hit.collider.tag == "nextBtn" && !isBackBtnPressed){
 					isNextBtnPressed = true;
-				}else if(hit.collider.tag == "backBtn"){
+				}else if(hit.collider.tag == "backBtn" && !isNextBtnPressed){
 					isBackBtnPressed = true;
 				}
 				else if(hit.collider.tag == "SelectBtn"){
