@@ -125,16 +125,16 @@ public class EngineSelection : MonoBehaviour {
 					PlayerPrefs.SetInt("GameMode",1);
 					// Environment 1 goes to Track1, 2 to Track3 and 3 to Track2. Any other value
 					// stays on this screen.
-					int choice9 = PlayerPrefs.GetInt("Environment");
-					if(choice9 == 1)
+					int environment = PlayerPrefs.GetInt("Environment");
+					if(environment == 1)
 					{
 						Application.LoadLevel("Track1FreeMode");
 					}
-					else if(choice9 == 2)
+					else if(environment == 2)
 					{
 						Application.LoadLevel("Track3FreeMode");
 					}
-					else if(choice9 == 3)
+					else if(environment == 3)
 					{
 						Application.LoadLevel("Track2FreeMode");	
 					}
@@ -145,16 +145,16 @@ public class EngineSelection : MonoBehaviour {
 				{
 					PlayerPrefs.SetInt("GameMode",2);
 
-					int choice3 = PlayerPrefs.GetInt("Environment");
-					if(choice3 == 1)
+					int environment = PlayerPrefs.GetInt("Environment");
+					if(environment == 1)
 					{
 						Application.LoadLevel("Track1TimeChallenge");
 					}
-					else if(choice3 == 2)
+					else if(environment == 2)
 					{
 						Application.LoadLevel("Track3TimeChallenge");
 					}
-					else if(choice3 == 3)
+					else if(environment == 3)
 					{
 						Application.LoadLevel("Track2TimeChallenge");	
 					}

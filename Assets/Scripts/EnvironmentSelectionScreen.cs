@@ -92,18 +92,18 @@ public class EnvironmentSelectionScreen : MonoBehaviour {
 		GameObject.Find("Loading").GetComponent<SpriteRenderer>().enabled = true;
 
 		PlayerPrefs.SetInt("GameMode",1);
-		int choice1 = PlayerPrefs.GetInt("Environment");
-		if(choice1 == 1)
+		int environment = PlayerPrefs.GetInt("Environment");
+		if(environment == 1)
 		{
 			// Free play here sends environment 1 to "temp", while EngineSelection sends it to
 			// Track1FreeMode.
 			Application.LoadLevel("temp");
 		}
-		else if(choice1 == 2)
+		else if(environment == 2)
 		{
 			Application.LoadLevel("Track3FreeMode");
 		}
-		else if(choice1 == 3)
+		else if(environment == 3)
 		{
 			Application.LoadLevel("Track2FreeMode");	
 		}
