@@ -30,7 +30,7 @@ public class TrainSpeedControl : MonoBehaviour
 		GameObject stationComing, stationEnding;
 		public float fuelval;
 		GameObject stNear,stNearStart,stNearEnd;
-		float value,value2;
+		float distance,endDistance;
 		float[] val = new float[3];
 		int minimumValue;
 		Vector3 fuelmeteroriginalposition;
@@ -86,35 +86,35 @@ public class TrainSpeedControl : MonoBehaviour
 				
 				 // Only values 1 to 5 activate a wagon; a missing key reads as 0 and activates
 				 // none.
-				 int a = PlayerPrefs.GetInt("Wagon");
-				if(a == 1)
+				 int wagon = PlayerPrefs.GetInt("Wagon");
+				if(wagon == 1)
 				{
 					Wagon1.SetActive(true);
 				}
-				else if(a == 2)
+				else if(wagon == 2)
 				{
 					Wagon2.SetActive(true);
 				}
-				else if(a == 3)
+				else if(wagon == 3)
 				{
 					Wagon3.SetActive(true);
 				}
-				else if(a == 4)
+				else if(wagon == 4)
 				{
 					Wagon4.SetActive(true);
 				}
-				else if(a == 5)
+				else if(wagon == 5)
 				{
 					Wagon5.SetActive(true);
 				}
 					 // Both engines were switched off above, so any value other than 1 or 2 leaves
 					 // neither active.
-					 int b = PlayerPrefs.GetInt("Engine");
-				if(b == 1)
+					 int engine = PlayerPrefs.GetInt("Engine");
+				if(engine == 1)
 				{
 					Engine1.SetActive(true);
 				}
-				 else if(b == 2)
+				 else if(engine == 2)
 				{
 					Engine2.SetActive(true);
 				}
@@ -130,9 +130,9 @@ public class TrainSpeedControl : MonoBehaviour
 	{
 				for(int i=0;i<GameObject.FindGameObjectsWithTag("stationIsComing").Length;i++)
 			{	
-			value = Vector3.Distance(GameObject.Find("Box009").transform.position, GameObject.FindGameObjectsWithTag("stationStartPointTAG")[i].transform.position);
+			distance = Vector3.Distance(GameObject.Find("Box009").transform.position, GameObject.FindGameObjectsWithTag("stationStartPointTAG")[i].transform.position);
 			
-			if(value < 20 && value >0)
+			if(distance < 20 && distance >0)
 			{
 				stNearStart = GameObject.FindGameObjectsWithTag("stationStartPointTAG")[i].transform.gameObject;
 			}
@@ -140,9 +140,9 @@ public class TrainSpeedControl : MonoBehaviour
 		}
 				for(int j=0;j<GameObject.FindGameObjectsWithTag("stationIsComing").Length;j++)
 				{	
-			value2 = Vector3.Distance(GameObject.Find("Box009").transform.position, GameObject.FindGameObjectsWithTag("stationEndPointTAG")[j].transform.position);
+			endDistance = Vector3.Distance(GameObject.Find("Box009").transform.position, GameObject.FindGameObjectsWithTag("stationEndPointTAG")[j].transform.position);
 			
-			if(value2 < 20 && value2 > 0)
+			if(endDistance < 20 && endDistance > 0)
 			{
 				stNearEnd = GameObject.FindGameObjectsWithTag("stationEndPointTAG")[j].transform.gameObject;
 			}
@@ -157,9 +157,9 @@ public class TrainSpeedControl : MonoBehaviour
 	{
 		for(int i=0;i<GameObject.FindGameObjectsWithTag("stationIsComing").Length;i++)
 		{	
-			value = Vector3.Distance(GameObject.Find("Box009").transform.position, GameObject.FindGameObjectsWithTag("stationIsComing")[i].transform.position);
+			distance = Vector3.Distance(GameObject.Find("Box009").transform.position, GameObject.FindGameObjectsWithTag("stationIsComing")[i].transform.position);
 
-			if(value < 10 && value >0)
+			if(distance < 10 && distance >0)
 			{
 				stNear = GameObject.FindGameObjectsWithTag("stationIsComing")[i].transform.gameObject;
 			}
@@ -186,10 +186,10 @@ public class TrainSpeedControl : MonoBehaviour
 	/// </summary>
 	void FindNextObject()
 	{
-		float val1 = Vector3.Distance(GameObject.Find("Box009").transform.position, GameObject.FindGameObjectsWithTag("stationIsComing")[0].transform.position);
-		float val2 = Vector3.Distance(GameObject.Find("Box009").transform.position, GameObject.FindGameObjectsWithTag("stationIsComing")[1].transform.position);
-		float val3 = Vector3.Distance(GameObject.Find("Box009").transform.position, GameObject.FindGameObjectsWithTag("stationIsComing")[2].transform.position);
-		if((val1 < 20 && val1 >2) || (val2 < 20 && val2 > 2) || (val3 < 20 && val3 > 2)){
+		float distance1 = Vector3.Distance(GameObject.Find("Box009").transform.position, GameObject.FindGameObjectsWithTag("stationIsComing")[0].transform.position);
+		float distance2 = Vector3.Distance(GameObject.Find("Box009").transform.position, GameObject.FindGameObjectsWithTag("stationIsComing")[1].transform.position);
+		float distance3 = Vector3.Distance(GameObject.Find("Box009").transform.position, GameObject.FindGameObjectsWithTag("stationIsComing")[2].transform.position);
+		if((distance1 < 20 && distance1 >2) || (distance2 < 20 && distance2 > 2) || (distance3 < 20 && distance3 > 2)){
 			isStationComing = true;
 		}
 		else
@@ -320,23 +320,23 @@ public class TrainSpeedControl : MonoBehaviour
 				        // jumps 280 units ahead together with the fuel station.
 				        if (resetPoint.transform.position.x < Engine.transform.position.x && speed >0) {
 								{
-										GameObject path11 = GameObject.Find ("path1");
+										GameObject path1 = GameObject.Find ("path1");
 										 
-											GameObject path31 = GameObject.Find ("path3");
-											path31.transform.position = path11.transform.position;
-											path11.transform.position = new Vector3 (path11.transform.position.x + 280f, path11.transform.position.y, path11.transform.position.z);
+											GameObject path3 = GameObject.Find ("path3");
+											path3.transform.position = path1.transform.position;
+											path1.transform.position = new Vector3 (path1.transform.position.x + 280f, path1.transform.position.y, path1.transform.position.z);
 											GameObject.FindGameObjectWithTag ("fuelstation").transform.position = new Vector3 (GameObject.FindGameObjectWithTag ("fuelstation").transform.position.x + 280f, GameObject.FindGameObjectWithTag ("fuelstation").transform.position.y, GameObject.FindGameObjectWithTag ("fuelstation").transform.position.z);
 										}
 				}
 			
 						if (resetPoint1.transform.position.x < Engine.transform.position.x && speed > 0) {
 							{
-										GameObject path22 = GameObject.Find ("path2");
+										GameObject path2 = GameObject.Find ("path2");
 										 
 										{
-												GameObject path32 = GameObject.Find ("path3");
-												path32.transform.position = path22.transform.position;
-												path22.transform.position = new Vector3 (path22.transform.position.x + 280f, path22.transform.position.y, path22.transform.position.z);
+												GameObject path3 = GameObject.Find ("path3");
+												path3.transform.position = path2.transform.position;
+												path2.transform.position = new Vector3 (path2.transform.position.x + 280f, path2.transform.position.y, path2.transform.position.z);
 										}
 								}
 							}
@@ -347,12 +347,12 @@ public class TrainSpeedControl : MonoBehaviour
 							if (reverse.transform.position.x < Engine.transform.position.x && speed < 0 && limit < 0) {
 							//Reverse Condtion
 							print ("Reset2");
-								GameObject path11 = GameObject.Find ("path1");
-								GameObject path21 = GameObject.Find ("path2");
+								GameObject path1 = GameObject.Find ("path1");
+								GameObject path2 = GameObject.Find ("path2");
 								
 								// Reversing puts path1 back 280 units and path2 back 564 units.
-								path11.transform.position = new Vector3 (path11.transform.position.x - 280f, path11.transform.position.y, path11.transform.position.z);
-								path21.transform.position = new Vector3 (path21.transform.position.x - 564f, path21.transform.position.y, path21.transform.position.z);
+								path1.transform.position = new Vector3 (path1.transform.position.x - 280f, path1.transform.position.y, path1.transform.position.z);
+								path2.transform.position = new Vector3 (path2.transform.position.x - 564f, path2.transform.position.y, path2.transform.position.z);
 								isreversed = true;
 							}
 						}
@@ -361,9 +361,9 @@ public class TrainSpeedControl : MonoBehaviour
 							if (reverse1.transform.position.x < Engine.transform.position.x && speed < 0 && limit < 0) {
 								// Condition Reverse
 						
-								GameObject path31 = GameObject.Find ("path3");
+								GameObject path3 = GameObject.Find ("path3");
 								
-								path31.transform.position = new Vector3 (path31.transform.position.x - 440f, path31.transform.position.y, path31.transform.position.z);
+								path3.transform.position = new Vector3 (path3.transform.position.x - 440f, path3.transform.position.y, path3.transform.position.z);
 							}
 						}
 			
@@ -389,11 +389,10 @@ public class TrainSpeedControl : MonoBehaviour
 				}
 
 				if(iscrash == false)
-				base.transform.position = new Vector3 (base.transform.position.x + Time.deltaTime * speed, base.transform.position.y, base.transform.position.z);
+				transform.position = new Vector3 (transform.position.x + Time.deltaTime * speed, transform.position.y, transform.position.z);
 				// The display shows speed times 15, truncated: speed 2.5 shows 37 and speed 20
 				// shows 300.
-				float speed1 = speed * 15f;
-				int speedint = (int)speed1;
+				int speedint = (int)(speed * 15f);
 					if(iscrash==false && GameObject.Find("Train_Modified").GetComponent<phatakScript>().isgameover == false && GameObject.Find("Train_Modified").GetComponent<phatakScript>().ispause == false)
 						GameObject.Find("Train_Modified").GetComponent<phatakScript>().speed.GetComponent<TextMesh>().text = speedint.ToString ();
 						if(iscrash == true)
