@@ -10,8 +10,8 @@ public class CrowdAnimations : MonoBehaviour {
 	GameObject objectToMoveTowards;
 	public float speed = 0.5f;
 	public float turnSpeed = 10f;
-	GameObject camera1;
-	float value;
+	GameObject crashCamera;
+	float cameraStartZ;
 
 	// Use this for initialization
 	void Start () 
@@ -19,10 +19,10 @@ public class CrowdAnimations : MonoBehaviour {
 		print ("path number is ?? "+ phatakScript.stationNumber);
 		print ("terrain name" + phatakScript.TerrainName);
 		objectToMoveTowards = GameObject.Find("Train_Modified");
-		camera1 = GameObject.Find("CrashCamera");
+		crashCamera = GameObject.Find("CrashCamera");
 		// Starting z of the camera; MoveCamera stops panning once it has moved 3 units back from
 		// here.
-		value = camera1.transform.position.z;
+		cameraStartZ = crashCamera.transform.position.z;
 		GameObject trainDoor1 = GameObject.Find("Box011");
 		if (phatakScript.stationNumber == 1)
 		{
@@ -54,10 +54,10 @@ public class CrowdAnimations : MonoBehaviour {
 	{
 		// At 0.0051 per frame the 3-unit pan takes about 588 frames, so its length depends on
 		// frame rate.
-		if (camera1.transform.position.z > value-3)
+		if (crashCamera.transform.position.z > cameraStartZ-3)
 		{
-			camera1.transform.LookAt(objectToMoveTowards.transform);
-			camera1.transform.position = new Vector3(camera1.transform.position.x,camera1.transform.position.y,camera1.transform.position.z - 0.0051f);
+			crashCamera.transform.LookAt(objectToMoveTowards.transform);
+			crashCamera.transform.position = new Vector3(crashCamera.transform.position.x,crashCamera.transform.position.y,crashCamera.transform.position.z - 0.0051f);
 		}
 	}
 
